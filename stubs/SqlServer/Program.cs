@@ -239,8 +239,8 @@ MemoryStream Execute(SqliteConnection db, string sql, List<SqliteParameter> para
                     if (types[c] != 0xE7)
                     {
                         w.Write((byte)(row[c] is DBNull ? 0 : 8));
-                        if (row[c] is long number) w.Write(types[c] == 0x26 ? number : (double)number);
-                        if (row[c] is double real) w.Write(real);
+                        if (row[c] is long number && types[c] == 0x26) w.Write(number);
+                        else if (!(row[c] is DBNull)) w.Write(Convert.ToDouble(row[c]));
                     }
                     else if (row[c] is DBNull)
                     {

@@ -4,7 +4,7 @@ using Xunit;
 namespace Site.Tests;
 
 [Collection("site")]
-public class AdminTests(Site site)
+public class AdminTests
 {
     [Fact]
     public void SectionPagesOpen()
