@@ -24,7 +24,7 @@ namespace website.Public.Editor
 			{
 				ApplicationPath += "/" ;
 			}
-			path = "http://" + path + ApplicationPath + "selvinex/public/Editor/";
+			path = "http://" + path + ApplicationPath + "selvinex/Public/Editor/";
 			myID = this.ID;
 		}
 
