@@ -75,14 +75,15 @@ public class AdminTests(Site site)
     {
         Browser browser = new Browser();
         browser.LogIn();
-        Dictionary<string, string> fields = new Dictionary<string, string> { ["txtTitle"] = "added-news", ["txtTime"] = "2100-01-01", ["TypeList"] = "00002", ["txtZY"] = "tips", ["UEditor1"] = "<p>rich <b>text</b></p>", ["Button1"] = "添加" };
+        string news = "<p>rich <b>text</b>" + new string('长', 5000) + "</p>";
+        Dictionary<string, string> fields = new Dictionary<string, string> { ["txtTitle"] = "added-news", ["txtTime"] = "2100-01-01", ["TypeList"] = "00002", ["txtZY"] = "tips", ["UEditor1"] = news, ["Button1"] = "添加" };
         string table = browser.Post("root/manager.aspx", browser.Get("root/manager.aspx"), fields, "FileUpload1", "added.jpg", new byte[] { 1, 2, 3 });
         Assert.Contains("添加成功", table);
         Assert.Contains(">added-news<", table);
         string picture = Path.Combine(Site.Repo, "src/Microsoft/Image/added.jpg");
         Assert.True(File.Exists(picture));
         File.Delete(picture);
-        Assert.Equal("<p>rich <b>text</b></p>|../Image/added.jpg", site.Sql("select News||'|'||Path from New where Title='added-news'"));
+        Assert.Equal(news + "|../Image/added.jpg", site.Sql("select News||'|'||Path from New where Title='added-news'"));
         fields["txtTitle"] = "added-no-picture";
         table = browser.Post("root/manager.aspx", browser.Get("root/manager.aspx"), fields, "FileUpload1", "added.txt", new byte[] { 1 });
         Assert.Contains("图片格式只能为jpg png gif bmp", table);

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Site.Tests;
 
-/// <summary>The whole site, started by ./start.sh on a fresh database, for every test.</summary>
+/// <summary>The whole site, started by ./start.sh on a fresh database, for every test; ready once the home page reads the database.</summary>
 public sealed class Site : IDisposable
 {
     public const string Root = "http://127.0.0.1:8080/";
@@ -24,7 +24,7 @@ public sealed class Site : IDisposable
         {
             try
             {
-                if (http.GetAsync(Root + "cloud.aspx").Result.IsSuccessStatusCode) break;
+                if (http.GetAsync(Root + "index.aspx").Result.IsSuccessStatusCode) break;
             }
             catch (AggregateException) when (DateTime.Now < end)
             {
