@@ -1,18 +1,23 @@
 // Stand-in for the UEditor rich-text editor control (UEditorControl.dll), which no registry serves:
 // a plain textarea named by the control's UniqueID, so the page posts its HTML under that name.
+using System.Collections.Specialized;
 using System.Web.UI;
 
 namespace UEditorControl
 {
-    public class UEditor : Control
+    public class UEditor : Control, IPostBackDataHandler
     {
-        private string text = "";
+        /// <summary>The HTML: what the browser posted, loaded before Page_Load as input controls do, or what the page set since.</summary>
+        public string Text { get; set; } = "";
 
-        /// <summary>The HTML: on a postback what the browser posted, else what the page set.</summary>
-        public string Text
+        public bool LoadPostData(string postDataKey, NameValueCollection postCollection)
         {
-            get { return (Page.IsPostBack ? Page.Request.Form[UniqueID] : null) ?? text; }
-            set { text = value; }
+            Text = postCollection[postDataKey];
+            return false;
+        }
+
+        public void RaisePostDataChangedEvent()
+        {
         }
 
         protected override void Render(HtmlTextWriter writer)

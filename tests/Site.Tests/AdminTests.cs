@@ -41,6 +41,24 @@ public class AdminTests(Site site)
     }
 
     [Fact]
+    public void VisitorWithoutSignInIsSentToLoginAndChangesNothing()
+    {
+        long news = site.AddNews("guard-news", "00002", "2100-04-01");
+        site.Sql("insert into TC_User(Name,Pass,Permission) values('guard-user','p','管理员')");
+        Browser admin = new Browser();
+        admin.LogIn();
+        string newsTable = admin.Get("root/newstable.aspx"), userTable = admin.Get("root/admintable.aspx");
+        Browser visitor = new Browser();
+        Assert.Contains("登陆超时", visitor.Post("root/newstable.aspx", newsTable, PostBack("GridView1", RowCommand(newsTable, "guard-news", "Delete"))));
+        visitor.Post("root/admintable.aspx", userTable, PostBack("GridView1", RowCommand(userTable, "guard-user", "Delete")));
+        visitor.Post("root/manager.aspx", admin.Get("root/manager.aspx"), new Dictionary<string, string> { ["txtTitle"] = "guard-added", ["txtTime"] = "2100-04-02", ["TypeList"] = "00002", ["Button1"] = "添加" });
+        visitor.Post("root/adduser.aspx", admin.Get("root/adduser.aspx"), new Dictionary<string, string> { ["txtName"] = "guard-added", ["txtPass"] = "p", ["txtRPass"] = "p", ["PList"] = "管理员", ["btnAdd"] = "添加" });
+        Assert.Equal("guard-news|guard-user|0|0", site.Sql("select (select Title from New where ID=@p0)||'|'||(select Name from TC_User where Name='guard-user')||'|'||(select count(*) from New where Title='guard-added')||'|'||(select count(*) from TC_User where Name='guard-added')", news));
+        visitor.Get("root/login.aspx");
+        Assert.Contains("登陆超时", visitor.Get("root/main_left.aspx"));
+    }
+
+    [Fact]
     public void AddAdminThenSameNameIsRefused()
     {
         Browser browser = new Browser();
@@ -61,9 +79,13 @@ public class AdminTests(Site site)
         string page = browser.Get("root/admintable.aspx");
         Assert.Contains(">table-a<", page);
         Assert.DoesNotContain(">admin<", page);
-        Assert.Contains(">admin<", browser.Post("root/admintable.aspx", page, new Dictionary<string, string> { ["ShowAll"] = "显示所有用户" }));
+        page = browser.Post("root/admintable.aspx", page, new Dictionary<string, string> { ["ShowAll"] = "显示所有用户" });
+        Assert.Contains(">admin<", page);
         page = browser.Post("root/admintable.aspx", page, PostBack("GridView1", RowCommand(page, "table-a", "Delete")));
         Assert.DoesNotContain(">table-a<", page);
+        Assert.Contains(">admin<", page);
+        page = browser.Post("root/admintable.aspx", page, new Dictionary<string, string> { ["ShowAll"] = "不显示所有用户" });
+        Assert.DoesNotContain(">admin<", page);
         page = browser.Post("root/admintable.aspx", page, new Dictionary<string, string> { ["__EVENTTARGET"] = "CheckBox2", ["CheckBox2"] = "on" });
         browser.Post("root/admintable.aspx", page, new Dictionary<string, string> { ["btnAllDelete"] = "删除所选" });
         Assert.Equal(0L, site.Sql("select count(*) from TC_User where Permission='管理员'"));

@@ -22,8 +22,8 @@ public class EditorTests
         Assert.Equal(new byte[] { 1, 2 }, File.ReadAllBytes(Uploads + ok.Groups[1].Value));
         File.Delete(Uploads + ok.Groups[1].Value);
         fields["source"] = "Radio2";
-        fields["TB_Intel"] = "/Image/index_L/L3.jpg";
-        Assert.Contains("OK('/Image/index_L/L3.jpg','img','100','50')", browser.Post(Editor + "fileUpload.aspx?type=img", page, fields));
+        fields["TB_Intel"] = "/Image/it's.jpg";
+        Assert.Contains("OK('/Image/it\\u0027s.jpg','img','100','50')", browser.Post(Editor + "fileUpload.aspx?type=img", page, fields));
     }
 
     [Fact]
@@ -31,11 +31,17 @@ public class EditorTests
     {
         Browser browser = new Browser();
         string answer = browser.Post(Editor + "uploadFile.aspx", browser.Get(Editor + "uploadFile.aspx"),
-            new Dictionary<string, string> { ["TB_title"] = "附件", ["BTN_Insert"] = "插入" }, "file1", "report.doc", new byte[] { 3 });
-        Match ok = Regex.Match(answer, "OK\\('http://127.0.0.1:8080/uploadFile/([0-9a-f-]{36}\\.doc)','附件'\\)");
+            new Dictionary<string, string> { ["TB_title"] = "Tom's 附件", ["BTN_Insert"] = "插入" }, "file1", "report.doc", new byte[] { 3 });
+        Match ok = Regex.Match(answer, "OK\\('http://127.0.0.1:8080/uploadFile/([0-9a-f-]{36}\\.doc)','Tom\\\\u0027s 附件'\\)");
         Assert.True(ok.Success, answer);
         Assert.True(File.Exists(Uploads + ok.Groups[1].Value));
         File.Delete(Uploads + ok.Groups[1].Value);
+        string source = "<%@ Page Language=\"C#\" %><%= 6 * 7 %>";
+        answer = browser.Post(Editor + "uploadFile.aspx", browser.Get(Editor + "uploadFile.aspx"),
+            new Dictionary<string, string> { ["TB_title"] = "page", ["BTN_Insert"] = "插入" }, "file1", "page.aspx", System.Text.Encoding.UTF8.GetBytes(source));
+        string url = Regex.Match(answer, "OK\\('([^']+)'").Groups[1].Value;
+        Assert.Equal(source, browser.Get(url));
+        File.Delete(Uploads + Path.GetFileName(url));
     }
 
     [Fact]

@@ -54,10 +54,10 @@ public class PublicTests(Site site)
     public void NewsDetailShowsArticleFirstPictureAndLatest()
     {
         long id = site.AddNews("detail-title", "00001", "2020-02-02", "<p>detail text</p>");
-        site.Sql("insert into New_Images(pid,imgPath) values(@p0,'a.doc'),(@p0,'b.jpg'),(@p0,'c.gif')", id);
+        site.Sql("insert into New_Images(pid,imgPath) values(@p0,'no-dot'),(@p0,'a.doc'),(@p0,'b.v2.jpeg'),(@p0,'c.gif')", id);
         string page = new Browser().Get("news/newsdetail.aspx?id=" + id);
         Assert.Contains("<p>detail text</p>", page);
-        Assert.Contains("<img src=/uploadFile/b.jpg", page);
+        Assert.Contains("<img src=/uploadFile/b.v2.jpeg", page);
         Assert.DoesNotContain("c.gif", page);
         Assert.Equal(5, Regex.Matches(page, "<li><a href=\"newsdetail.aspx\\?id=").Count);
     }

@@ -78,9 +78,9 @@ namespace Microsoft.news
                 {
                     for (int i = 0; i < dtImg.Rows.Count; i++)
                     {
-                        int index = dtImg.Rows[i]["imgPath"].ToString().Trim().IndexOf('.');
+                        int index = dtImg.Rows[i]["imgPath"].ToString().Trim().LastIndexOf('.');
                         string allPath = dtImg.Rows[i]["imgPath"].ToString().Trim();
-                        string path = allPath.Substring(index);
+                        string path = index < 0 ? "" : allPath.Substring(index);
                         switch (path.ToLower())
                         {
                             case ".jpg":
@@ -97,7 +97,7 @@ namespace Microsoft.news
                                 imgHtml = imgHtml + "<img src=/uploadFile/" + dtImg.Rows[i]["imgPath"].ToString().Trim() + " onload=\"if(this.width>640){this.height*=640/this.width;this.width=640;}\"><br><br>";
                                 i = dtImg.Rows.Count;
                                 break;
-                            case ".jpge":
+                            case ".jpeg":
                                 imgHtml = imgHtml + "<img src=/uploadFile/" + dtImg.Rows[i]["imgPath"].ToString().Trim() + " onload=\"if(this.width>640){this.height*=640/this.width;this.width=640;}\"><br><br>";
                                 i = dtImg.Rows.Count;
                                 break;

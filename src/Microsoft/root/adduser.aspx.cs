@@ -15,7 +15,11 @@ namespace Microsoft.root
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-
+            if (Session["UserName"] == null)
+            {
+                Response.Write("<script language=javascript>alert('登陆超时，请重新登陆！');window.self.close();top.location.href='login.aspx';</script>");
+                Response.End();
+            }
         }
 
         protected void Insert()

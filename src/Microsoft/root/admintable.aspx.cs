@@ -13,18 +13,19 @@ namespace Microsoft.root
 {
     public partial class admintable : System.Web.UI.Page
     {
-        static int flag = 0;
+        int flag = 0;
         protected void Page_Load(object sender, EventArgs e)
         {
             if (Session["UserName"] == null)
             {
                 Response.Write("<script language=javascript>alert('登陆超时，请重新登陆！');window.self.close();top.location.href='login.aspx';</script>");
+                Response.End();
             }
             else
             {
                 Labeladd.Text = Session["add"].ToString();
                 Session["add"] = "";
-                flag = 0;
+                flag = ShowAll.Text == "显示所有用户" ? 0 : 1;
                 if (!IsPostBack)
                 {
                     bind();

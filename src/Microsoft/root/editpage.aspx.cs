@@ -59,12 +59,12 @@ namespace Microsoft.root
                 if (sdr[4].ToString().Equals(""))
                 {
                     sTemp3 = "无";
-                    UEditor1.Text = sTemp3;
+                    if (!IsPostBack) UEditor1.Text = sTemp3;
                 }
                 else
                 {
                     sTemp3 = sdr.GetString(sdr.GetOrdinal("News"));
-                    UEditor1.Text = sTemp3;
+                    if (!IsPostBack) UEditor1.Text = sTemp3;
                 }
                 string sTemp4 = sdr.GetString(sdr.GetOrdinal("Type"));
                 sTemp4 = sTemp4.Replace(" ", "");
@@ -136,8 +136,8 @@ namespace Microsoft.root
                 }
                 catch (Exception ee)
                 {
-
-
+                    Response.Write("<script language=javascript>alert('修改失败');window.self.close();</script>");
+                    return;
                 }
 
 
@@ -154,9 +154,9 @@ namespace Microsoft.root
 
 
             string sql = "update New set Title=@Title,News=@News,Type=@Type,Time=@Time,Path=@Path,Tips=@Tips where ID=@ID";
+            SqlConnection conn = GetConnection();
             try
             {
-                SqlConnection conn = GetConnection();
                 conn.Open();
                 SqlCommand comm = new SqlCommand(sql, conn);
                 comm.Parameters.AddWithValue("@Title", sTemp1);
@@ -173,7 +173,7 @@ namespace Microsoft.root
             }
             catch (Exception ee)
             {
-
+                conn.Close();
                 Response.Write("<script language=javascript>alert('修改失败');window.self.close();</script>");
             }
 

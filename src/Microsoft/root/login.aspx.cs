@@ -22,7 +22,6 @@ namespace Microsoft.root
       
         protected void Page_Load(object sender, EventArgs e)
         {
-            Session["UserName"] = txtUserName.Text; ;
             Session["LoginTime"] =DateTime.Now;
         }
 
@@ -57,6 +56,7 @@ namespace Microsoft.root
                     
                 {
 
+                    Session["UserName"] = txtUserName.Text;
                     Session["LastTime"] = ds.Tables[0].Rows[0]["LastTime"].ToString();
                     Session["Permission"] = ds.Tables[0].Rows[0]["Permission"].ToString();
                     Response.Redirect("main.aspx");

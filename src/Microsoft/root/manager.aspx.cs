@@ -22,8 +22,11 @@ namespace Microsoft.root
         protected System.Web.UI.WebControls.Button Button1;
         protected void Page_Load(object sender, EventArgs e)
         {
-
-
+            if (Session["UserName"] == null)
+            {
+                Response.Write("<script language=javascript>alert('登陆超时，请重新登陆！');window.self.close();top.location.href='login.aspx';</script>");
+                Response.End();
+            }
         }
 
         public SqlConnection GetConnection()
@@ -63,8 +66,8 @@ namespace Microsoft.root
                     }
                     catch (Exception ee)
                     {
-
-
+                        Response.Write("<script language=javascript>alert('添加失败');</script>");
+                        return;
                     }
 
                 }
@@ -78,9 +81,9 @@ namespace Microsoft.root
 
             string sql = "insert into New(Title,News,Type,Time,Path,Tips) values(@Title,@News,@Type,@Time,@Path,@Tips)";
           
+                SqlConnection conn = GetConnection();
                 try
                 {
-                    SqlConnection conn = GetConnection();
                     conn.Open();
                     SqlCommand comm = new SqlCommand(sql, conn);
                     comm.Parameters.AddWithValue("@Title", txtTitle.Text.Trim());
@@ -97,6 +100,7 @@ namespace Microsoft.root
                 }
                 catch (Exception ee)
                 {
+                    conn.Close();
                     Response.Write("<script language=javascript>alert('添加失败');</script>");
 
                 }

@@ -18,6 +18,7 @@ namespace Microsoft.root
             if (Session["UserName"] == null)
             {
                 Response.Write("<script language=javascript>alert('登陆超时，请重新登陆！');window.self.close();top.location.href='login.aspx';</script>");
+                Response.End();
             }
             else
             {

@@ -34,7 +34,7 @@ namespace website.Public.Editor
             au.UploadFolder = SavePth;
             if (!IsPostBack)
             {
-                BTN_OK.Attributes.Add("onclick", "return myCheck('" + type + "')");
+                BTN_OK.Attributes.Add("onclick", "return myCheck('" + HttpUtility.JavaScriptStringEncode(type) + "')");
             }
             
             
@@ -60,15 +60,15 @@ namespace website.Public.Editor
                         fileName = Path.GetFileName(f.FileName);
                         filedot = fileName.LastIndexOf(".");
                         filetype = fileName.Substring(filedot + 1).ToLower();
-                        fileName = Guid.NewGuid() + fileName.Substring(filedot);
+                        fileName = Guid.NewGuid() + (filedot >= 0 ? fileName.Substring(filedot) : "");
                         f.SaveAs(Path.Combine(savePath, fileName));
-                        ClientScript.RegisterStartupScript(this.GetType(), Guid.NewGuid().ToString(), "<script script=javascript>OK('" + path + fileName + "','" + type + "','" + TB_width.Text + "','" + TB_height.Text + "','" + filetype + "');</script>");
+                        ClientScript.RegisterStartupScript(this.GetType(), Guid.NewGuid().ToString(), "<script script=javascript>OK('" + HttpUtility.JavaScriptStringEncode(path + fileName) + "','" + HttpUtility.JavaScriptStringEncode(type) + "','" + HttpUtility.JavaScriptStringEncode(TB_width.Text) + "','" + HttpUtility.JavaScriptStringEncode(TB_height.Text) + "','" + HttpUtility.JavaScriptStringEncode(filetype) + "');</script>");
                     }
                 }
             }
             else
             {
-                this.ClientScript.RegisterStartupScript(this.GetType(), Guid.NewGuid().ToString(), "<script script=javascript>OK('" + TB_Intel.Value + "','" + type + "','" + TB_width.Text + "','" + TB_height.Text + "');</script>");
+                this.ClientScript.RegisterStartupScript(this.GetType(), Guid.NewGuid().ToString(), "<script script=javascript>OK('" + HttpUtility.JavaScriptStringEncode(TB_Intel.Value) + "','" + HttpUtility.JavaScriptStringEncode(type) + "','" + HttpUtility.JavaScriptStringEncode(TB_width.Text) + "','" + HttpUtility.JavaScriptStringEncode(TB_height.Text) + "');</script>");
             }
         }
     }

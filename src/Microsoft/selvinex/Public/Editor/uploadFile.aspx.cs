@@ -56,7 +56,7 @@ namespace website.Public.Editor
 					ufile.SaveAs(Path.Combine(savePath,saveFileName));
 
 				
-					ClientScript.RegisterStartupScript(this.GetType(), System.Guid.NewGuid().ToString(), "<script script=javascript>OK('" + path + saveFileName + "','" + TB_title.Text+ "');</script>");
+					ClientScript.RegisterStartupScript(this.GetType(), System.Guid.NewGuid().ToString(), "<script script=javascript>OK('" + System.Web.HttpUtility.JavaScriptStringEncode(path + saveFileName) + "','" + System.Web.HttpUtility.JavaScriptStringEncode(TB_title.Text) + "');</script>");
 				}
 			}
           
