@@ -14,7 +14,7 @@ namespace Microsoft.root
 {
     public partial class editpage : System.Web.UI.Page
     {
-        string sTemp5;
+        string storedPath;
         protected System.Web.UI.HtmlControls.HtmlForm form1;
         protected System.Web.UI.WebControls.TextBox txtEditTitle;
         protected System.Web.UI.WebControls.TextBox txtEditTime;
@@ -28,47 +28,47 @@ namespace Microsoft.root
         protected void Page_Load(object sender, EventArgs e)
         {
 
-            string a = Session["id"].ToString();
+            string id = Session["id"].ToString();
 
             string sql = "select * from New where ID=@ID";
             SqlConnection conn = GetConnection();
             SqlCommand comm = new SqlCommand(sql, conn);
-            comm.Parameters.AddWithValue("@ID", a);
+            comm.Parameters.AddWithValue("@ID", id);
             conn.Open();
             SqlDataReader sdr = comm.ExecuteReader();
 
             if (sdr.Read())
             {
                 
-                string sTemp1 = sdr["Title"].ToString();
-                Title = sTemp1;
-                txtEditTitle.Text = sTemp1;
-                string sTemp2;
+                string title = sdr["Title"].ToString();
+                Title = title;
+                txtEditTitle.Text = title;
+                string time;
                 if (sdr[3].ToString().Equals(""))
                 {
-                    sTemp2 = "0000-00-00";
-                    txtEditTime.Text = sTemp2;
+                    time = "0000-00-00";
+                    txtEditTime.Text = time;
                 }
                 else
                 {
-                    sTemp2 = Convert.ToDateTime(sdr[3]).ToString("yyyy-MM-dd");
-                    txtEditTime.Text = sTemp2;
+                    time = Convert.ToDateTime(sdr[3]).ToString("yyyy-MM-dd");
+                    txtEditTime.Text = time;
                 
                 }
-                string sTemp3;
+                string news;
                 if (sdr[4].ToString().Equals(""))
                 {
-                    sTemp3 = "无";
-                    if (!IsPostBack) UEditor1.Text = sTemp3;
+                    news = "无";
+                    if (!IsPostBack) UEditor1.Text = news;
                 }
                 else
                 {
-                    sTemp3 = sdr.GetString(sdr.GetOrdinal("News"));
-                    if (!IsPostBack) UEditor1.Text = sTemp3;
+                    news = sdr.GetString(sdr.GetOrdinal("News"));
+                    if (!IsPostBack) UEditor1.Text = news;
                 }
-                string sTemp4 = sdr.GetString(sdr.GetOrdinal("Type"));
-                sTemp4 = sTemp4.Replace(" ", "");
-                EditTypeList.SelectedValue = sTemp4;
+                string type = sdr.GetString(sdr.GetOrdinal("Type"));
+                type = type.Replace(" ", "");
+                EditTypeList.SelectedValue = type;
 
 
                 if (sdr[5].ToString().Equals(""))
@@ -77,13 +77,13 @@ namespace Microsoft.root
                 }
                 else
                 {
-                    sTemp5 = sdr.GetString(sdr.GetOrdinal("Path"));
-                    txtPath.Text = sTemp5;
+                    storedPath = sdr.GetString(sdr.GetOrdinal("Path"));
+                    txtPath.Text = storedPath;
                 }
 
-                string sTemp6 = sdr.GetString(sdr.GetOrdinal("Tips"));
-                sTemp6 = sTemp6.Replace(" ", "");
-                txtEditZY.Text = sTemp6;
+                string tips = sdr.GetString(sdr.GetOrdinal("Tips"));
+                tips = tips.Replace(" ", "");
+                txtEditZY.Text = tips;
             }
             else
             {
@@ -103,25 +103,25 @@ namespace Microsoft.root
         protected void ButtonXG_Click(object sender, EventArgs e)
         {
 
-            string path = sTemp5;
+            string path = storedPath;
 
-            bool fileOK2 = false;
+            bool fileOK = false;
             if (FileUpload1.HasFile)
             {
-                String fileExtension1 = System.IO.Path.GetExtension(FileUpload1.FileName).ToLower();
-                String[] allowedExtensions1 ={ ".gif",".png",".jpg",".bmp" };
-                for (int i = 0; i < allowedExtensions1.Length; i++)
+                String fileExtension = System.IO.Path.GetExtension(FileUpload1.FileName).ToLower();
+                String[] allowedExtensions ={ ".gif",".png",".jpg",".bmp" };
+                for (int i = 0; i < allowedExtensions.Length; i++)
                 {
-                    if (fileExtension1 == allowedExtensions1[i])
+                    if (fileExtension == allowedExtensions[i])
                     {
-                        fileOK2 = true;
+                        fileOK = true;
                     }
 
                 }
 
 
             }
-            if (fileOK2)
+            if (fileOK)
             {
                 try
                 {
@@ -143,14 +143,14 @@ namespace Microsoft.root
 
             }
 
-            string a = Session["id"].ToString();
+            string id = Session["id"].ToString();
 
-            string sTemp1 = Request.Form["txtEditTitle"].ToString();
-            string sTemp2 = Request.Form["txtEditTime"].ToString();
-            string sTemp4 = Request.Form["EditTypeList"].ToString();
+            string title = Request.Form["txtEditTitle"].ToString();
+            string time = Request.Form["txtEditTime"].ToString();
+            string type = Request.Form["EditTypeList"].ToString();
            
 
-            string sTemp6 = Request.Form["txtEditZY"].ToString();
+            string tips = Request.Form["txtEditZY"].ToString();
 
 
             string sql = "update New set Title=@Title,News=@News,Type=@Type,Time=@Time,Path=@Path,Tips=@Tips where ID=@ID";
@@ -159,13 +159,13 @@ namespace Microsoft.root
             {
                 conn.Open();
                 SqlCommand comm = new SqlCommand(sql, conn);
-                comm.Parameters.AddWithValue("@Title", sTemp1);
+                comm.Parameters.AddWithValue("@Title", title);
                 comm.Parameters.AddWithValue("@News", UEditor1.Text ?? "");
-                comm.Parameters.AddWithValue("@Type", sTemp4);
-                comm.Parameters.AddWithValue("@Time", sTemp2);
+                comm.Parameters.AddWithValue("@Type", type);
+                comm.Parameters.AddWithValue("@Time", time);
                 comm.Parameters.AddWithValue("@Path", path ?? "");
-                comm.Parameters.AddWithValue("@Tips", sTemp6);
-                comm.Parameters.AddWithValue("@ID", a);
+                comm.Parameters.AddWithValue("@Tips", tips);
+                comm.Parameters.AddWithValue("@ID", id);
                 comm.ExecuteNonQuery();
                 comm.Dispose();
                 conn.Close();
