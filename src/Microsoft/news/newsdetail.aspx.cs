@@ -80,8 +80,8 @@ namespace Microsoft.news
                     {
                         int index = dtImg.Rows[i]["imgPath"].ToString().Trim().LastIndexOf('.');
                         string allPath = dtImg.Rows[i]["imgPath"].ToString().Trim();
-                        string path = index < 0 ? "" : allPath.Substring(index);
-                        switch (path.ToLower())
+                        string extension = index < 0 ? "" : allPath.Substring(index);
+                        switch (extension.ToLower())
                         {
                             case ".jpg":
 
@@ -114,7 +114,7 @@ namespace Microsoft.news
                                 i = dtImg.Rows.Count;
                                 break;
                             default:
-                                path = "";
+                                extension = "";
                                 break;
                         }
                     }

@@ -28,13 +28,13 @@ namespace Microsoft.root
 
                 Session["add"] = " ";
                 Panel1.Visible = false;
-                string Number = Session["Permission"].ToString();//用户权限
-                Number = Number.Replace(" ", "");
+                string permission = Session["Permission"].ToString();//用户权限
+                permission = permission.Replace(" ", "");
                 yh.Text = Session["UserName"].ToString();
                 sj.Text = Session["LoginTime"].ToString();
                 lsj.Text = Session["LastTime"].ToString();
 
-                if (Number.Equals("超级管理员"))
+                if (permission.Equals("超级管理员"))
                 {
                     power.Text = "超级管理员";
                     Panel1.Visible = true;

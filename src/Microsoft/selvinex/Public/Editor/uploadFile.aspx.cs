@@ -51,8 +51,8 @@ namespace website.Public.Editor
 				if(ufile != null)
 				{
 					string fileName = Path.GetFileName(ufile.FileName);
-					int extName = fileName.LastIndexOf(".");            
-					string saveFileName = Guid.NewGuid() + (extName >= 0 ? fileName.Substring(extName) : "");
+					int filedot = fileName.LastIndexOf(".");            
+					string saveFileName = Guid.NewGuid() + (filedot >= 0 ? fileName.Substring(filedot) : "");
 					ufile.SaveAs(Path.Combine(savePath,saveFileName));
 
 				
