@@ -39,11 +39,9 @@ namespace Microsoft.news
         public void newsBind(Repeater rpt,string type,int itemCount,int length)
         {
             string menuID = comF.GetTypeID(type).Substring(0, comF.GetTypeID(type).LastIndexOf(","));
-            string sql = "";
-            System.Data.DataTable dt;
-            sql = "select top " + itemCount.ToString() + " Title,Title as Title2,ID,News,path,convert(varchar(10),time,120) as time from New where Type in (" + menuID.Trim()
+            string sql = "select top " + itemCount.ToString() + " Title,Title as Title2,ID,News,path,convert(varchar(10),time,120) as time from New where Type in (" + menuID.Trim()
                 + ") order by time DESC";
-            dt = sda.getTable1(sql);
+            DataTable dt = sda.getTable1(sql);
             if (dt.Rows.Count > 0)
             {
                 for (int i = 0; i < dt.Rows.Count; i++)

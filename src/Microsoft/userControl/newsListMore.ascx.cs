@@ -70,10 +70,7 @@ namespace Microsoft.userControl
         {
             if (e.Row.RowIndex != -1)
             {
-                string sta = menuID;
-                string txt = "";
-
-                txt = "<div style=\" width:95%;float:left;\">";
+                string txt = "<div style=\" width:95%;float:left;\">";
                 txt += "<table cellpadding=\"0\" cellspacing=\"0\" border=\"0\" width=\"100%\"><tr>";
                 txt += "<td align=\"left\" valign=\"top\">";
                 txt += "<div style=\"float:left; width:100%; left:16px; position:relative;\"><div>";

@@ -46,7 +46,6 @@ namespace website.Public.Editor
             {
                 string savePath = Path.Combine(Request.PhysicalApplicationPath, "uploadFile");
                 UploadFileCollection files;
-                UploadFile f;
 
                 int filedot;
                 string filetype;
@@ -54,14 +53,13 @@ namespace website.Public.Editor
                 files = AspnetUpload.GetUploadFiles("imgFile");
                 foreach (UploadFile file in files)
                 {
-                    f = file;
                     if (file != null)
                     {
-                        fileName = Path.GetFileName(f.FileName);
+                        fileName = Path.GetFileName(file.FileName);
                         filedot = fileName.LastIndexOf(".");
                         filetype = fileName.Substring(filedot + 1).ToLower();
                         fileName = Guid.NewGuid() + (filedot >= 0 ? fileName.Substring(filedot) : "");
-                        f.SaveAs(Path.Combine(savePath, fileName));
+                        file.SaveAs(Path.Combine(savePath, fileName));
                         ClientScript.RegisterStartupScript(this.GetType(), Guid.NewGuid().ToString(), "<script script=javascript>OK('" + HttpUtility.JavaScriptStringEncode(path + fileName) + "','" + HttpUtility.JavaScriptStringEncode(type) + "','" + HttpUtility.JavaScriptStringEncode(TB_width.Text) + "','" + HttpUtility.JavaScriptStringEncode(TB_height.Text) + "','" + HttpUtility.JavaScriptStringEncode(filetype) + "');</script>");
                     }
                 }
