@@ -99,7 +99,7 @@ namespace Microsoft.news
                                 imgHtml = imgHtml + "<img src=/uploadFile/" + dtImg.Rows[i]["imgPath"].ToString().Trim() + " onload=\"if(this.width>640){this.height*=640/this.width;this.width=640;}\"><br><br>";
                                 i = dtImg.Rows.Count;
                                 break;
-                            case ".jpge2000":
+                            case ".jpeg2000":
                                 imgHtml = imgHtml + "<img src=/uploadFile/" + dtImg.Rows[i]["imgPath"].ToString().Trim() + " onload=\"if(this.width>640){this.height*=640/this.width;this.width=640;}\"><br><br>";
                                 i = dtImg.Rows.Count;
                                 break;
